@@ -64,7 +64,7 @@ namespace SocialControls {
       // Appends to each element's own style so the hand cursor also shows over the embedded
       // button, not only the body.
       foreach (HtmlElement e1 in browser.Document.Body.All) {
-        e1.Style = e1.Style + "cursor:pointer;";
+        e1.Style = e1.Style + ";cursor:pointer;";
       }
       webBrowser.Show();
     }
