@@ -63,8 +63,8 @@ namespace SocialControls {
       browser.Document.BackColor = bg;
       // Appends to each element's own style so the hand cursor also shows over the embedded
       // button, not only the body.
-      foreach (HtmlElement e1 in browser.Document.Body.All) {
-        e1.Style = e1.Style + ";cursor:pointer;";
+      foreach (HtmlElement element in browser.Document.Body.All) {
+        element.Style = element.Style + ";cursor:pointer;";
       }
       webBrowser.Show();
     }
